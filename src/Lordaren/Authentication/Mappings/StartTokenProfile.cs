@@ -1,0 +1,40 @@
+using GallaTor.Mapping;
+using Lordaren.Authentication.DTOs;
+using Lordaren.Authentication.Entities;
+
+namespace Lordaren.Authentication.Mappings;
+
+public sealed class StartTokenProfile : MappingProfile<StartToken, StartTokenResponse>
+{
+    public StartTokenProfile()
+    {
+    }
+
+    protected override StartTokenResponse InternalMap(StartToken src)
+    {
+        // The nested application goes through Mapper, so the registered Application mapping
+        // (ApplicationProfile) shapes it.
+        StartTokenResponse item = new StartTokenResponse()
+        {
+            Application = Mapper.Map<ApplicationResponse>(src.Application),
+            AdGenericPassword = src.AdGenericPassword,
+        };
+
+        return item;
+    }
+
+    /// <summary>
+    /// Mirrors InternalMap. The nested application is mapped back through Mapper, and the password
+    /// is copied unchanged.
+    /// </summary>
+    protected override StartToken InternalMapBack(StartTokenResponse src)
+    {
+        StartToken item = new StartToken()
+        {
+            Application = Mapper.Map<Application>(src.Application),
+            AdGenericPassword = src.AdGenericPassword,
+        };
+
+        return item;
+    }
+}
