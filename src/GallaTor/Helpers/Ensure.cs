@@ -101,7 +101,7 @@ public static class Ensure
         // Unlike the NotEmpty overloads, this throws ArgumentNullException rather than
         // ArgumentException. The class constraint restricts it to reference types.
         if (value == null)
-            throw new ArgumentNullException(message, paramName);
+            throw new ArgumentNullException(paramName, message);
     }
 
     /// <summary>Valide que le paramètre <paramref name="value" /> n’est pas <c>null</c>.</summary>
@@ -114,6 +114,6 @@ public static class Ensure
         // This non-generic overload takes any object, so a boxed value type is accepted as long as
         // it is not null.
         if (value == null)
-            throw new ArgumentNullException(message, paramName);
+            throw new ArgumentNullException(paramName, message);
     }
 }
