@@ -1,4 +1,3 @@
-using Lordaren.Core.Domain;
 using System;
 
 namespace Lordaren.Core.DTOs;

@@ -79,7 +79,7 @@ public abstract class BaseTiers<TId, TDataModel>
         {
             TypologieTiers.Cheptel => "Cheptel",
             TypologieTiers.EntrepriseOctagri => "Entreprise Octagri",
-            TypologieTiers.CheptelVosgienne => "Cheptel OS Vosgienne",
+            TypologieTiers.CheptelOSVosgienne => "Cheptel OS Vosgienne",
             _ => "N/A"
         };
 
@@ -114,7 +114,7 @@ public abstract class BaseTiers<TId, TDataModel>
             if(string.IsNullOrEmpty(ExternalTableId)) return null;
             if(Id is null) return null;
             var typeTiers = Id.TypeTiers;
-            return (typeTiers is TypologieTiers.Cheptel or TypologieTiers.EntrepriseOctagri or TypologieTiers.CheptelVosgienne) == true ? OctagriUriBuilder.BuildEnterpriseUri(new EntrepriseOctagriId(ExternalTableId)) : null;
+            return (typeTiers is TypologieTiers.Cheptel or TypologieTiers.EntrepriseOctagri or TypologieTiers.CheptelOSVosgienne) == true ? OctagriUriBuilder.BuildEnterpriseUri(new EntrepriseOctagriId(ExternalTableId)) : null;
         }
     }
 

@@ -1,4 +1,4 @@
-using GallaTor.Domain.Entities;
+using GallaTor.Domain.Models;
 using Lordaren.Core.DTOs;
 
 namespace Lordaren.Core.Entities;

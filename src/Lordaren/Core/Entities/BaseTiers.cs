@@ -1,11 +1,12 @@
 using Lordaren.Core.StrongIds;
-using GallaTor.Domain.Entities;
+using GallaTor.Domain.DataModels;
+using GallaTor.Domain.Models;
 using Lordaren.Elevage.Octagri;
 using Lordaren.Elevage.Octagri.StrongIds;
 
 namespace Lordaren.Core.Entities;
 
-public abstract class BaseTiers<TId, TEntity> : Entity<TId, TEntity>, IAdresse, IComparable<BaseTiers<TId, TEntity>>
+public abstract class BaseTiers<TId, TEntity> : DataModel<TId, TEntity>, IAdresse, IComparable<BaseTiers<TId, TEntity>>
     where TId : TiersId where TEntity : BaseTiers<TId, TEntity>
 {
     private readonly Adresse _adresse;

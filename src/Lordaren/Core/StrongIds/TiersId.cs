@@ -372,9 +372,7 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 
 	public override String ToString()
 	{
-		// For enterprise numbers Numero already includes the prefix, so the prefix appears twice
-		// in this output.
-		return EnteteNumero.Trim() + Numero.Trim();
+		return EnteteNumero.Trim() + NumeroSansEntete.Trim();
 	}
 
 	#endregion Méthodes publiques
@@ -400,9 +398,8 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 			// ignores case.
 			if (_numero.StartsWith(_enteteNumero, StringComparison.OrdinalIgnoreCase))
 			{
-				// Replace removes every occurrence of the prefix and is case-sensitive, unlike the
-				// check above.
-				_numero = _numero.Replace(_enteteNumero, String.Empty);
+				// The prefix's length is cut from the start, whatever the case it was typed in.
+				_numero = _numero[_enteteNumero.Length..];
 			}
 		}
 
