@@ -9,8 +9,8 @@ public static class RefErrors
 {
     public static class Organisme
     {
-        public static Erreur NotFound(OrganismeId organismeId)
-            => Erreur.CreateAppError(
+        public static Error NotFound(OrganismeId organismeId)
+            => Error.CreateAppError(
                 typeName: $"{s_Prefix}:NotFound",
                 description: $"L'organisme identifié '{organismeId}' n'a pas été trouvé.",
                 httpStatus: HttpStatusCode.NotFound);
