@@ -1,4 +1,4 @@
-using Lordaren.Elevage.Ref.StrongIds;
+using Lordaren.Ref.StrongIds;
 using GallaTor.Net.Http;
 using System.Net.Http;
 

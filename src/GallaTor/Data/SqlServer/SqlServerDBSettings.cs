@@ -1,0 +1,8 @@
+namespace GallaTor.Data.SqlServer;
+
+/// <summary>
+/// A SQL Server database's connection settings, as the service answers them.
+/// </summary>
+public sealed class SqlServerDBSettings
+{
+}
