@@ -1,0 +1,8 @@
+namespace GallaTor.Domain.Events;
+
+/// <summary>
+/// Marker of a domain event.
+/// </summary>
+public interface IDomainEvent
+{
+}

@@ -1,0 +1,8 @@
+namespace GallaTor.Domain.Repositories;
+
+/// <summary>
+/// Base of a repository contract; the caller's data layer implements it.
+/// </summary>
+public interface IDataSelect<TEntity, TId>
+{
+}

@@ -1,0 +1,3 @@
+namespace Lordaren.Authentication.DTOs;
+
+public sealed record RoleResponse(int Id, int ApplicationId, string Code, string? Description);
