@@ -1,14 +1,13 @@
 using Lordaren.Authentication.Entities;
-using GallaTor.Core.Exceptions;
 using GallaTor.Domain.Authorization.StrongIds;
-using GallaTor.Domain.Entities;
+using GallaTor.Domain.DataModels;
 using GallaTor.Domain.Update.StrongIds;
 using System.IO.Abstractions;
 using Semver;
 
 namespace GallaTor.Domain.Update.Entities;
 
-public sealed class AppVersion : EntityUserTracking<AppVersionId, AppVersion>
+public sealed class AppVersion : DataModelUserTracking<AppVersionId, AppVersion>
 {
     /// <summary>
     /// Rehydration path: the dynamic row is handed to LoadFromDb, which is expected to call

@@ -21,15 +21,15 @@ public sealed class AppFileProfile : MappingProfile<AppFile, AppFileResponse>
         => new(Id: src.Id.AfId,
                AppVersionId: src.AppVersionId.AvId,
                CheminRelatif: src.CheminRelatif,
-               Nom: src.NomFichier,
+               NomFichier: src.NomFichier,
                Extension: src.Extension,
                src.DateModif,
                Taille: src.Taille,
                Hash: src.Hash,
-               UserCreationId: src.UserCreation.UsrId,
-               DateCreation: src.DateCreation,
-               UserModificationId: src.UserModification.UsrId,
-               DateModification: src.DateModification);
+               UCre: src.UserCreation.UsrId,
+               DCre: src.DateCreation,
+               UMaj: src.UserModification.UsrId,
+               DMaj: src.DateModification);
 
     /// <summary>
     /// Mapping back goes through the generic entity builder, keyed by AppFileId.

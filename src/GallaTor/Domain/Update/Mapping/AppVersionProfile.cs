@@ -22,15 +22,15 @@ public sealed class AppVersionProfile : MappingProfile<AppVersion, AppVersionRes
         // Both user references are dereferenced, so UserCreation and UserModification must not be
         // null.
         return new AppVersionResponse(Id: src.Id.AvId,
-                                      AppId: src.ApplicationId.AppId,
+                                      ApplicationId: src.ApplicationId.AppId,
                                       Version: src.Version,
                                       IsRelease: src.IsRelease,
                                       PublicationDate: src.PublicationDate,
                                       IsAvailable: src.IsAvailable,
-                                      UserCreationId: src.UserCreation.UsrId,
-                                      DateCreation: src.DateCreation,
-                                      UserModificationId: src.UserModification.UsrId,
-                                      DateModification: src.DateModification,
+                                      UCre: src.UserCreation.UsrId,
+                                      DCre: src.DateCreation,
+                                      UMaj: src.UserModification.UsrId,
+                                      DMaj: src.DateModification,
                                       Files: files);
     }
 

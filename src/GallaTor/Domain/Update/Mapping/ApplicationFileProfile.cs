@@ -12,10 +12,10 @@ public sealed class ApplicationFileProfile : MappingProfile<ApplicationFile, App
     public ApplicationFileProfile() : base(mode: ProfileMode.ReadOnly) { }
 
     protected override ApplicationFileDto InternalMap(ApplicationFile src)
-        => new(RelativePath: src.CheminRelatif,
-               Nom: src.NomFichier,
+        => new(CheminRelatif: src.CheminRelatif,
+               NomFichier: src.NomFichier,
                Extension: src.Extension,
-               LastModification: src.DateModif,
+               DateModif: src.DateModif,
                Taille: src.Taille,
                Hash: src.Hash,
                FileId: src.FileId);

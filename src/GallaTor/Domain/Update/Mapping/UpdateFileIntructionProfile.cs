@@ -15,7 +15,7 @@ public sealed class UpdateFileIntructionProfile : MappingProfile<UpdateFileInstr
         => new(Action: src.Action,
                FileId: src.FileId,
                CheminRelatif: src.CheminRelatif,
-               Nom: src.NomFichier,
+               NomFichier: src.NomFichier,
                Extension: src.Extension);
 
     /// <summary>
