@@ -33,9 +33,8 @@ public static class Ensure
     /// <exception cref="ArgumentException"><paramref name="value" /> est égal à 0.</exception>
     public static void NotEmpty([NotNull] int? value, string message, [CallerArgumentExpression("value")] string paramName = null!)
     {
-        // Only zero is rejected. A null value does not equal 0, so it passes without an exception,
-        // and negative numbers pass as well.
-        if (value == 0)
+        // Null and zero are rejected; negative numbers pass.
+        if (value is null or 0)
             throw new ArgumentException(message, paramName);
     }
 
@@ -49,8 +48,8 @@ public static class Ensure
     /// <exception cref="ArgumentException"><paramref name="value" /> est égal à <see cref="Guid.Empty" />.</exception>
     public static void NotEmpty([NotNull] Guid? value, string message, [CallerArgumentExpression("value")] string paramName = null!)
     {
-        // Only Guid.Empty is rejected. A null value does not equal Guid.Empty, so it passes.
-        if (value == Guid.Empty)
+        // Null and Guid.Empty are rejected.
+        if (value is null || value == Guid.Empty)
             throw new ArgumentException(message,paramName);
     }
 

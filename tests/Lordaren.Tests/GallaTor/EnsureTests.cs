@@ -18,7 +18,7 @@ public class EnsureTests
     }
 
     [Fact]
-    public void NotEmpty_rejects_only_the_empty_value_of_each_type()
+    public void NotEmpty_rejects_null_and_the_empty_value_of_each_type()
     {
         string? texte = "";
         Assert.Equal("texte", Assert.Throws<ArgumentException>(() => Ensure.NotEmpty(texte, "m")).ParamName);
@@ -26,8 +26,10 @@ public class EnsureTests
         Ensure.NotEmpty(" ", "m");
 
         Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((int?)0, "m"));
+        Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((int?)null, "m"));
         Ensure.NotEmpty((int?)-1, "m");
         Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((Guid?)Guid.Empty, "m"));
+        Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((Guid?)null, "m"));
         Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((DateTime?)null, "m"));
         Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((DateOnly?)null, "m"));
         Assert.Throws<ArgumentException>(() => Ensure.NotEmpty((DateTimeOffset?)null, "m"));

@@ -66,5 +66,11 @@ public class TiersIdTests
         Assert.True(id.Equals(new TiersId("FR01234567", TypologieTiers.Cheptel, debut)));
         Assert.False(id.Equals(new TiersId("01234567", TypologieTiers.Cheptel, debut.AddDays(1))));
         Assert.False(new TiersId("01234567", TypologieTiers.Cheptel).Equals(new AutreTiersId("", "01234567", TypologieTiers.Cheptel)));
+
+        TiersId? absent = null, autre = null;
+        Assert.True(absent == autre);
+        Assert.False(absent != autre);
+        Assert.True(absent != id);
+        Assert.False(id == absent);
     }
 }

@@ -426,10 +426,10 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 
 	public static Boolean operator ==(TiersId? id1, TiersId? id2)
 	{
-		// Two null operands compare as unequal, unlike the other id types here.
+		// Two null operands compare as equal, like the other id types here.
 		if (id1 is null)
 		{
-			return false;
+			return id2 is null;
 		}
 
 		if (id2 is null)
@@ -444,7 +444,7 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 	{
 		if (id1 is null)
 		{
-			return true;
+			return id2 is not null;
 		}
 
 		if (id2 is null)
