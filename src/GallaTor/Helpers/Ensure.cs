@@ -30,7 +30,7 @@ public static class Ensure
     /// <param name="value">Valeur à valider.</param>
     /// <param name="message">Message de l’exception.</param>
     /// <param name="paramName">Nom du paramètre passé à la méthode.</param>
-    /// <exception cref="ArgumentException"><paramref name="value" /> est égal à 0.</exception>
+    /// <exception cref="ArgumentException"><paramref name="value" /> est <c>null</c> ou égal à 0.</exception>
     public static void NotEmpty([NotNull] int? value, string message, [CallerArgumentExpression("value")] string paramName = null!)
     {
         // Null and zero are rejected; negative numbers pass.
@@ -45,7 +45,7 @@ public static class Ensure
     /// <param name="value">Valeur à valider.</param>
     /// <param name="message">Message de l’exception.</param>
     /// <param name="paramName">Nom du paramètre passé à la méthode.</param>
-    /// <exception cref="ArgumentException"><paramref name="value" /> est égal à <see cref="Guid.Empty" />.</exception>
+    /// <exception cref="ArgumentException"><paramref name="value" /> est <c>null</c> ou égal à <see cref="Guid.Empty" />.</exception>
     public static void NotEmpty([NotNull] Guid? value, string message, [CallerArgumentExpression("value")] string paramName = null!)
     {
         // Null and Guid.Empty are rejected.
