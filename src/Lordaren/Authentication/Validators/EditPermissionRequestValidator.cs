@@ -10,7 +10,7 @@ public sealed class EditPermissionRequestValidator : AbstractValidator<UpdatePer
         // Runs on the whole request because the rule spans all seven flags rather than one
         // property.
         RuleFor(x => x)
-            .Must(HaveAtLeatOnePermission)
+            .Must(HaveAtLeastOnePermission)
             .WithMessage("Le jeu de permissions doit avoir au moins une permission active.");
     }
 
@@ -18,7 +18,7 @@ public sealed class EditPermissionRequestValidator : AbstractValidator<UpdatePer
     /// Returns true as soon as any flag is set. The request fails only when all seven flags are
     /// false.
     /// </summary>
-    private bool HaveAtLeatOnePermission(UpdatePermissionRequest request)
+    private bool HaveAtLeastOnePermission(UpdatePermissionRequest request)
     {
         if (request.Acces)
         {

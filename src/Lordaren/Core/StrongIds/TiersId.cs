@@ -32,8 +32,8 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 
 		// The prefix is recomputed from the type rather than copied, so a custom prefix on the
 		// source is lost.
-		var entente = GiveEnteteDefaut(tiersId.TypeTiers);
-		Init(entente, tiersId.Numero, tiersId.TypeTiers, tiersId.CodeOctagri, tiersId.NumeroDetenteur, tiersId.DateDebutActivite);
+		var entete = GiveEnteteDefaut(tiersId.TypeTiers);
+		Init(entete, tiersId.Numero, tiersId.TypeTiers, tiersId.CodeOctagri, tiersId.NumeroDetenteur, tiersId.DateDebutActivite);
 	}
 
 	public TiersId(TypologieTiers type)

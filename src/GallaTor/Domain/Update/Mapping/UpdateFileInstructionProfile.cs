@@ -7,9 +7,9 @@ namespace GallaTor.Domain.Update.Mapping;
 /// <summary>
 /// Read-only profile that turns an update instruction into its DTO.
 /// </summary>
-public sealed class UpdateFileIntructionProfile : MappingProfile<UpdateFileInstruction, UpdateFileInstructionDto>
+public sealed class UpdateFileInstructionProfile : MappingProfile<UpdateFileInstruction, UpdateFileInstructionDto>
 {
-    public UpdateFileIntructionProfile() : base(ProfileMode.ReadOnly) { }
+    public UpdateFileInstructionProfile() : base(ProfileMode.ReadOnly) { }
 
     protected override UpdateFileInstructionDto InternalMap(UpdateFileInstruction src)
         => new(Action: src.Action,
