@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
-using GallaTor.Helpers;
 
 namespace GallaTor.Helpers;
 

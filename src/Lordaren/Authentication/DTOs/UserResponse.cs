@@ -1,4 +1,3 @@
-using GallaTor.Domain;
 using GallaTor.Domain.Authorization.StrongIds;
 
 namespace Lordaren.Authentication.DTOs;

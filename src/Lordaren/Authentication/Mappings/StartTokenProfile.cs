@@ -14,13 +14,11 @@ public sealed class StartTokenProfile : MappingProfile<StartToken, StartTokenRes
     {
         // The nested application goes through Mapper, so the registered Application mapping
         // (ApplicationProfile) shapes it.
-        StartTokenResponse item = new StartTokenResponse()
+        return new StartTokenResponse()
         {
             Application = Mapper.Map<ApplicationResponse>(src.Application),
             AdGenericPassword = src.AdGenericPassword,
         };
-
-        return item;
     }
 
     /// <summary>
@@ -29,12 +27,10 @@ public sealed class StartTokenProfile : MappingProfile<StartToken, StartTokenRes
     /// </summary>
     protected override StartToken InternalMapBack(StartTokenResponse src)
     {
-        StartToken item = new StartToken()
+        return new StartToken()
         {
             Application = Mapper.Map<Application>(src.Application),
             AdGenericPassword = src.AdGenericPassword,
         };
-
-        return item;
     }
 }

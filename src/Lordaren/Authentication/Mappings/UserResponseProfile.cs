@@ -15,12 +15,10 @@ public sealed class UserResponseProfile : MappingProfile<User, UserResponse>
     {
         // The argument order must match the UserResponse constructor. Roles and allowed organismes
         // are passed on as they are on the entity.
-        UserResponse item = new UserResponse(src.Id.UsrId, src.IsAdministrator, src.AccountType, src.Active, src.Login,
-                                            src.Domaine, src.NomCourt, src.Nom, src.Prenom, src.CdOrganisme, src.AllowedOrganismes,
-                                            src.Courriel, src.IdentifiantOctagri, src.LastAuthRequest,
-                                            src.Roles);
-
-        return item;
+        return new UserResponse(src.Id.UsrId, src.IsAdministrator, src.AccountType, src.Active, src.Login,
+                                src.Domaine, src.NomCourt, src.Nom, src.Prenom, src.CdOrganisme, src.AllowedOrganismes,
+                                src.Courriel, src.IdentifiantOctagri, src.LastAuthRequest,
+                                src.Roles);
     }
 
     protected override User InternalMapBack(UserResponse src)

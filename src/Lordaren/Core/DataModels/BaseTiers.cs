@@ -113,8 +113,7 @@ public abstract class BaseTiers<TId, TDataModel>
             // listed, otherwise null.
             if(string.IsNullOrEmpty(ExternalTableId)) return null;
             if(Id is null) return null;
-            var typeTiers = Id.TypeTiers;
-            return (typeTiers is TypologieTiers.Cheptel or TypologieTiers.EntrepriseOctagri or TypologieTiers.CheptelOSVosgienne) == true ? OctagriUriBuilder.BuildEnterpriseUri(new EntrepriseOctagriId(ExternalTableId)) : null;
+            return Id.TypeTiers is TypologieTiers.Cheptel or TypologieTiers.EntrepriseOctagri or TypologieTiers.CheptelOSVosgienne ? OctagriUriBuilder.BuildEnterpriseUri(new EntrepriseOctagriId(ExternalTableId)) : null;
         }
     }
 
@@ -182,7 +181,7 @@ public abstract class BaseTiers<TId, TDataModel>
         var other = obj as BaseTiers<TId,TDataModel>;
         if (other is null)
             return false;
-        if (!((TiersId)Id).Equals((TiersId)other.Id))
+        if (!Id.Equals(other.Id))
             return false;
         if (DateDebutActivite != other.DateDebutActivite)
             return false;
@@ -193,7 +192,7 @@ public abstract class BaseTiers<TId, TDataModel>
     /// The two hashes are OR-ed, which keeps equal objects on equal hashes since both inputs are
     /// part of Equals.
     /// </summary>
-    public override int GetHashCode() => ((object)Id).GetHashCode() | DateDebutActivite.GetHashCode();
+    public override int GetHashCode() => Id.GetHashCode() | DateDebutActivite.GetHashCode();
 
     #endregion
 

@@ -130,7 +130,7 @@ public class TiersId : IEquatable<TiersId>, IComparable<TiersId>, ITiersId, IEnt
 					else
 					{
 						// Unparseable numbers fall back to dropping the first two characters.
-						return "{0} {1}".ToFormatInvariant(_enteteNumero, _numero[2..^0].Trim());
+						return "{0} {1}".ToFormatInvariant(_enteteNumero, _numero[2..].Trim());
 					}
 				}
 				else if (_enteteNumero == "E" && _type == TypologieTiers.EntrepriseOctagri)

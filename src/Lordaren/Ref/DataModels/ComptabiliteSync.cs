@@ -36,12 +36,9 @@ public sealed class ComptabiliteSync : DataModelUserTracking<ComptabiliteSyncId,
         // An empty software code is rejected as well as null, since it forms half of the id.
         ArgumentException.ThrowIfNullOrEmpty(cdLogiciel, nameof(cdLogiciel));
 
-        ComptabiliteSyncId syncId = new(comptaId, cdLogiciel);
         // Local time, not UTC, matching UpdateLastSyncToNow; both stamps must stay in the same
         // clock.
-        DateTime now = DateTime.Now;
-
-        return new ComptabiliteSync(syncId, now);
+        return new ComptabiliteSync(new ComptabiliteSyncId(comptaId, cdLogiciel), DateTime.Now);
     }
 
     // Sets the current system date/time as the last sync date/time.
